@@ -45,9 +45,9 @@ namespace Caltetix.ProfileChg
             }
             catch (Exception e)
             {
-                // Load, select and save errors are only reported, and the process still exits with
-                // code 0.
+                // Load, select and save errors are reported, and the process exits with code -1.
                 Console.Error.WriteLine(e.Message);
+                System.Environment.Exit(-1);
             }
         }
     }

@@ -27,8 +27,8 @@ check "no argument: usage and exit code 255" \
 
 echo "<Allprofiles><Profiles>" >"$p"; cp "$p" "$tmp/before"
 run "$p"
-check "not well-formed XML: message, exit code 0, file left as it was" \
-  '[ $code = 0 ] && [ -s "$tmp/err" ] && cmp -s "$p" "$tmp/before"'
+check "not well-formed XML: message, exit code 255, file left as it was" \
+  '[ $code = 255 ] && [ -s "$tmp/err" ] && cmp -s "$p" "$tmp/before"'
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
